@@ -16,7 +16,7 @@ namespace GeneratorEnv
                 actualizacion = args[0];
             //Lista de extensiones permitidas
             string[] extensiones = { "dll", "ocx", "bpl", "exe", "cer" };
-            List<string> clonLista = Directory.GetFiles(actualizacion).Where(file => !file.Contains(AppDomain.CurrentDomain.FriendlyName)).ToList();
+            List<string> clonLista = Directory.GetFiles(actualizacion).Where(file => !file.Contains(AppDomain.CurrentDomain.FriendlyName) && extensiones.Contains(Path.GetExtension(file).TrimStart('.'))).ToList();
             List<string> archivos = new List<string>();
             foreach (string archivo in clonLista)
             {

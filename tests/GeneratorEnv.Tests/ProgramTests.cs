@@ -19,22 +19,20 @@ namespace GeneratorEnv.Tests
             string carpeta = Directory.CreateTempSubdirectory().FullName + "/";
             File.WriteAllText(carpeta + "a.txt", "");
             File.Copy(typeof(Assert).Assembly.Location, carpeta + "b.dll");
-            File.WriteAllText(carpeta + "GeneratorEnv.cfg", "");
+            File.WriteAllText(carpeta + "GeneratorEnv.exe", "");
             Ejecutar(new string[] { carpeta });
-            Assert.True(File.Exists(carpeta + "a.txt.deploy") && File.Exists(carpeta + "b.dll.deploy") && File.Exists(carpeta + "GeneratorEnv.cfg"));
-            string[] lineas = File.ReadAllLines(carpeta + "manifest.env");
-            Array.Sort(lineas);
-            Assert.Equal(new string[] { "a.txt.deploy\t", "b.dll.deploy\t2.9.3" }, lineas);
+            Assert.True(File.Exists(carpeta + "a.txt") && File.Exists(carpeta + "b.dll.deploy") && File.Exists(carpeta + "GeneratorEnv.exe"));
+            Assert.Equal(new string[] { "b.dll.deploy\t2.9.3" }, File.ReadAllLines(carpeta + "manifest.env"));
         }
 
         [Fact]
         public void SinArgumento()
         {
             Environment.CurrentDirectory = Directory.CreateTempSubdirectory().FullName;
-            File.WriteAllText("a.txt", "");
+            File.WriteAllText("a.cer", "");
             Ejecutar(new string[0]);
-            Assert.True(File.Exists("a.txt.deploy"));
-            Assert.Equal(new string[] { "a.txt.deploy\t" }, File.ReadAllLines("manifest.env"));
+            Assert.True(File.Exists("a.cer.deploy"));
+            Assert.Equal(new string[] { "a.cer.deploy\t" }, File.ReadAllLines("manifest.env"));
         }
     }
 }
