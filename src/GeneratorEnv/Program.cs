@@ -25,7 +25,7 @@ namespace GeneratorEnv
                 File.Move(archivo, archivo + ".deploy");
                 archivos.Add(Path.GetFileName(archivo) + ".deploy" + '\t' + version);
             }
-            File.WriteAllLines(Path.Combine(actualizacion, "manifest.env"), archivos.ToArray());
+            File.WriteAllLines(Path.Combine(actualizacion, "manifest.env"), archivos);
         }
     }
 }
